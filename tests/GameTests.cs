@@ -16,8 +16,7 @@ public class GameTests
 	static string[] Open (string scene)
 	{
 		Player.Load (scene);
-		Player.Frame ();
-		return Player.Show ().Split ("  ");
+		return Do ("1");
 	}
 
 	static string[] Do (params string[] commands)

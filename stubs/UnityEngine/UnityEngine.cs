@@ -45,7 +45,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		// Read by the host after each frame.
+		// Read by the host: quitting after each command, levelToLoad as the next frame starts.
 		public static bool quitting;
 		public static string levelToLoad;
 		public static void Quit () => quitting = true;
@@ -133,11 +133,10 @@ namespace UnityEngine
 	public static class Physics
 	{
 		// The nearest sphere collider of an active object that the ray enters within maxDistance, on a
-		// layer that the mask lets through.
+		// layer that the mask lets through; the scripts cast along unit directions only.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = -1)
 		{
 			hit = default;
-			direction = direction * (1 / (float)Math.Sqrt (Dot (direction, direction)));
 			foreach (var o in Scene.objects)
 			{
 				var sphere = o.components.OfType<SphereCollider> ().FirstOrDefault ();

@@ -55,11 +55,11 @@ public class controllere : MonoBehaviour {
 		{rightbtn.SetActive(true);}
 		// Speed is reset every frame from accuraccy, which stays in -1 to 1.
 		if(accuraccy == 0)
-		{speed = 1; leftspeed =1; rightspeed = 1;acctext.text = "Normal".ToString();}
+		{speed = 1; leftspeed =1; rightspeed = 1;acctext.text = "Normal";}
 		if(accuraccy == 1)
-		{speed = 2; leftspeed =2; rightspeed = 2;acctext.text = "Extreme".ToString();}
+		{speed = 2; leftspeed =2; rightspeed = 2;acctext.text = "Extreme";}
 		if(accuraccy == -1)
-		{speed = 0.3f; rightspeed = 0.3f; leftspeed =0.3f;acctext.text = "Slow".ToString();}
+		{speed = 0.3f; rightspeed = 0.3f; leftspeed =0.3f;acctext.text = "Slow";}
 		// Rotation is per frame, so turn rate depends on frame rate.
 		if(right)
 		{parennt.transform.Rotate (0,rightspeed,0);
